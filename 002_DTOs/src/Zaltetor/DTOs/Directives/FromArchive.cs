@@ -1,0 +1,8 @@
+using Zaltetor.Paths;
+
+namespace Zaltetor.DTOs.Directives;
+
+public class FromArchive : Directive
+{
+    public HashRelativePath ArchiveHashPath { get; set; }
+}

@@ -1,0 +1,3 @@
+namespace Zaltetor.DTOs.Directives;
+
+public class IgnoredDirectly : Directive;

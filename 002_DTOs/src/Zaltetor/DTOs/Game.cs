@@ -1,0 +1,6 @@
+namespace Zaltetor.DTOs;
+
+public enum Game
+{
+    Morrowind
+}

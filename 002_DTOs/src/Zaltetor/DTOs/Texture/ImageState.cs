@@ -1,0 +1,3 @@
+namespace Zaltetor.DTOs.Texture;
+
+public class ImageState;
