@@ -1,4 +1,5 @@
 using System.Reactive.Disposables;
+using System.Windows.Input;
 using ReactiveUI;
 using ReactiveUI.Fody.Helpers;
 
@@ -25,7 +26,7 @@ public class BackNavigatingVM : ViewModel, IBackNavigatingVM
 
     public IObservable<bool> IsBackEnabled { get; }
 
-    public ReactiveCommand<System.Reactive.Unit, System.Reactive.Unit> BackCommand { get; }
+    public ICommand BackCommand { get; }
 
     public BackNavigatingVM(MainWindowVM mainWindowVM, IObservable<bool>? isBackEnabled = null)
     {
