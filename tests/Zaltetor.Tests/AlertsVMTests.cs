@@ -83,7 +83,8 @@ public sealed class AlertsVMTests : IDisposable
         var requests = _server.AlertRequests;
         var vm = services.GetRequiredService<AlertsVM>();
         await Until(() => _server.AlertRequests > requests);
-        await Task.Delay(300);
+        // Runs both checks once more and waits for them to finish.
+        await vm.RefreshAlertsAsync();
         return (vm, services);
     }
 
