@@ -24,7 +24,6 @@ public partial class App : Application
             SavedSettingsLocation = root.Combine("saved_settings"),
         };
         Directory.CreateDirectory(configuration.LogLocation.ToString());
-        Directory.CreateDirectory(configuration.SavedSettingsLocation.ToString());
 
         RxApp.MainThreadScheduler = new SynchronizationContextScheduler(SynchronizationContext.Current!);
         Locator.CurrentMutable.Register(() => new InstallationInterventionView(), typeof(IViewFor<InstallationInterventionVM>));

@@ -80,22 +80,19 @@ public class BatchedInterventionVM : ViewModel
     /// <summary>
     /// Records one item's answer; the last answer submits the batch.
     /// </summary>
-    internal void SetItemResponse(BatchedErrorItem item, InterventionResponse response)
-    {
-        if (_currentIntervention == null || _currentIntervention.Handled)
-            return;
-        _currentIntervention.SetItemResponse(item.Id, response);
-        if (_currentIntervention.Errors.All(e => e.Response != null))
-            _currentIntervention.SubmitResponses();
-    }
+    internal void SetItemResponse(BatchedErrorItem item, InterventionResponse response) =>
+        Answer(i => i.SetItemResponse(item.Id, response), $"{response} {item.ItemDescription}");
 
+    /// <summary>
+    /// Applies an answer to the open batch, then submits it once every item has an answer.
+    /// </summary>
     private void Answer(Action<BatchedInstallationErrorIntervention> answer, string choice)
     {
         if (_currentIntervention == null || _currentIntervention.Handled)
             return;
         _logger.LogInformation("User chose to {Choice}", choice);
         answer(_currentIntervention);
-        if (!_currentIntervention.Handled)
+        if (!_currentIntervention.Handled && _currentIntervention.Errors.All(e => e.Response != null))
             _currentIntervention.SubmitResponses();
     }
 
