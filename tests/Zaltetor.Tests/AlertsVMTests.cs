@@ -104,11 +104,11 @@ public sealed class AlertsVMTests : IDisposable
     {
         _server.Version = version;
         var (vm, _) = await Start();
-        var update = Find(vm, "update-available");
+        var update = vm.Alerts.FirstOrDefault(a => a.Id.StartsWith("update-available"));
         Assert.Equal(expected, update != null);
         if (expected)
         {
-            Assert.Equal((AlertSeverity.Info, true), (update!.Severity, update.Dismissible));
+            Assert.Equal(("update-available-3.7.0", AlertSeverity.Info, true), (update!.Id, update.Severity, update.Dismissible));
             Assert.Contains("v3.7.0 is available. You are running v3.6.21", update.Description);
         }
     }
@@ -151,16 +151,20 @@ public sealed class AlertsVMTests : IDisposable
     }
 
     [Fact]
-    public async Task ADismissedAlertStaysDismissedForTheNextStart()
+    public async Task ADismissedAlertStaysDismissedForTheNextStartButALaterReleaseShowsAgain()
     {
         _server.Version = "4.0";
         var (vm, _) = await Start();
-        Find(vm, "update-available")!.DismissCommand!.Execute(null);
-        Assert.Null(Find(vm, "update-available"));
+        Find(vm, "update-available-4.0")!.DismissCommand!.Execute(null);
+        Assert.Null(Find(vm, "update-available-4.0"));
         await Until(() => File.Exists(Path.Combine(_root, "saved_settings", "dismissed_alerts.json")));
 
         var (again, _) = await Start();
-        Assert.Null(Find(again, "update-available"));
+        Assert.DoesNotContain(again.Alerts, a => a.Id.StartsWith("update-available"));
+
+        _server.Version = "4.1";
+        var (later, _) = await Start();
+        Assert.NotNull(Find(later, "update-available-4.1"));
     }
 
     [Fact]
@@ -182,13 +186,13 @@ public sealed class AlertsVMTests : IDisposable
         _server.Version = "3.7";
         var (vm, services) = await Start();
         Assert.Equal((3, true, AlertSeverity.Critical), (vm.AlertCount, vm.HasAlerts, vm.HighestSeverity));
-        Assert.Equal(["nexus-login-required", "mega-login-suggested", "update-available"], vm.Alerts.Select(a => a.Id));
+        Assert.Equal(["nexus-login-required", "mega-login-suggested", "update-available-3.7"], vm.Alerts.Select(a => a.Id));
 
         services.GetServices<Zaltetor.LoginManagers.INeedsLogin>().First(m => m.SiteName == "Nexus Mods").TriggerLogin.Execute(null);
         await Until(() => vm.AlertCount == 2);
         Assert.Equal(AlertSeverity.Warning, vm.HighestSeverity);
 
-        Find(vm, "update-available")!.DismissCommand!.Execute(null);
+        Find(vm, "update-available-3.7")!.DismissCommand!.Execute(null);
         services.GetServices<Zaltetor.LoginManagers.INeedsLogin>().First(m => m.SiteName == "MEGA").TriggerLogin.Execute(null);
         await Until(() => !vm.HasAlerts);
         Assert.Equal((0, (AlertSeverity?)null), (vm.AlertCount, vm.HighestSeverity));

@@ -37,7 +37,9 @@ public class AlertsVM : ViewModel
     public string CurrentVersion { get; }
 
     private const string UpdateAvailableAlertId = "update-available";
+    // The set is replaced, never changed, once loaded, so thread-pool readers always see a whole set.
     private HashSet<string> _dismissedAlertIds = new();
+    private readonly SemaphoreSlim _saveLock = new(1, 1);
     private const string DismissedAlertsSettingsKey = "dismissed_alerts";
 
     public AlertsVM(ILogger<AlertsVM> logger, HttpClient httpClient, IEnumerable<INeedsLogin> loginManagers, SettingsManager settingsManager)
@@ -132,6 +134,9 @@ public class AlertsVM : ViewModel
 
     private async Task SaveDismissedAlertsAsync()
     {
+        // Saves run one at a time, each reading the set when its turn comes, so an older set
+        // cannot be written over a newer one.
+        await _saveLock.WaitAsync();
         try
         {
             var settings = new DismissedAlertsSettings
@@ -144,13 +149,17 @@ public class AlertsVM : ViewModel
         {
             _logger.LogWarning("Failed to save dismissed alerts: {Error}", ex.Message);
         }
+        finally
+        {
+            _saveLock.Release();
+        }
     }
 
     private void DismissAlert(string alertId)
     {
         // The id stays in the dismissed set even if no matching alert is currently shown, so a
         // later fetch still skips it.
-        _dismissedAlertIds.Add(alertId);
+        _dismissedAlertIds = new HashSet<string>(_dismissedAlertIds) { alertId };
 
         var alert = _alerts.Items.FirstOrDefault(a => a.Id == alertId);
         if (alert != null)
@@ -286,9 +295,9 @@ public class AlertsVM : ViewModel
             if (Version.TryParse(currentMajorMinor, out var current) &&
                 Version.TryParse(latestMajorMinor, out var latest))
             {
-                // The dismissed check only prevents the alert from being added; a later dismissal
-                // of the update does not stop the version from being checked.
-                if (latest > current && !_dismissedAlertIds.Contains(UpdateAvailableAlertId))
+                // The dismissed check only prevents the alert from being added; the id carries the
+                // release, so dismissing one update does not hide a later one.
+                if (latest > current && !_dismissedAlertIds.Contains($"{UpdateAvailableAlertId}-{LatestVersion}"))
                 {
                     RxApp.MainThreadScheduler.Schedule(Unit.Default, (_, _) =>
                     {
@@ -308,12 +317,12 @@ public class AlertsVM : ViewModel
     {
         // RefreshAlertsAsync can call this again, so an existing update alert is left as it is
         // instead of being added twice.
-        if (_alerts.Items.Any(a => a.Id == UpdateAvailableAlertId))
+        if (_alerts.Items.Any(a => a.Id.StartsWith(UpdateAvailableAlertId)))
             return;
 
         var alert = new AlertItem
         {
-            Id = UpdateAvailableAlertId,
+            Id = $"{UpdateAvailableAlertId}-{LatestVersion}",
             Severity = AlertSeverity.Info,
             Title = "Update Available",
             Description = $"Zaltetor Unlocked v{LatestVersion} is available. You are running v{CurrentVersion}.",
@@ -381,8 +390,8 @@ public class AlertsVM : ViewModel
                         continue;
 
                     // This check runs on a background thread before the add is queued;
-                    // AddRemoteAlert does not check again, so two quick refreshes could each queue
-                    // the same id.
+                    // AddRemoteAlert checks again on the UI thread, so two quick refreshes or a
+                    // repeated id add one alert.
                     if (_alerts.Items.Any(a => a.Id == remoteAlert.Id))
                         continue;
 
@@ -424,6 +433,9 @@ public class AlertsVM : ViewModel
 
     private void AddRemoteAlert(RemoteAlert remoteAlert)
     {
+        if (_alerts.Items.Any(a => a.Id == remoteAlert.Id))
+            return;
+
         ICommand? actionCommand = null;
         if (!string.IsNullOrEmpty(remoteAlert.ActionUrl))
         {

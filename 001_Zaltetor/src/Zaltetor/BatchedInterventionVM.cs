@@ -44,7 +44,7 @@ public class BatchedInterventionVM : ViewModel
         RetryAllCommand = ReactiveCommand.Create(() => Answer(i => i.RetryAll(), "retry all failed items"));
         SkipAllFailedCommand = ReactiveCommand.Create(() => Answer(i => i.SkipAllFailed(), "skip all skippable failed items"));
         AbortCommand = ReactiveCommand.Create(() => Answer(i => i.Abort(), "abort installation"));
-        CopyToClipboardCommand = ReactiveCommand.Create(() => System.Windows.Clipboard.SetText(_currentIntervention?.GetFormattedDetails() ?? string.Empty));
+        CopyToClipboardCommand = ReactiveCommand.Create(ExecuteCopyToClipboard);
         ExportLogCommand = ReactiveCommand.Create(ExecuteExportLog);
         OpenLogFolderCommand = ReactiveCommand.Create(() => UIUtils.OpenFolder(_configuration.LogLocation));
     }
@@ -94,6 +94,20 @@ public class BatchedInterventionVM : ViewModel
         answer(_currentIntervention);
         if (!_currentIntervention.Handled && _currentIntervention.Errors.All(e => e.Response != null))
             _currentIntervention.SubmitResponses();
+    }
+
+    private void ExecuteCopyToClipboard()
+    {
+        // Another process can hold the clipboard open; the failure is logged instead of escaping
+        // the command.
+        try
+        {
+            System.Windows.Clipboard.SetText(_currentIntervention?.GetFormattedDetails() ?? string.Empty);
+        }
+        catch (Exception e)
+        {
+            _logger.LogError(e, "Failed to copy error details to clipboard");
+        }
     }
 
     private void ExecuteExportLog()

@@ -284,10 +284,18 @@ public class InstallationInterventionVM : ViewModel
 
     private void ExecuteCopyToClipboard()
     {
-        var details = FormatFullDetails();
-        // Unlike export, this call is not wrapped in a try block.
-        System.Windows.Clipboard.SetText(details);
-        _logger.LogInformation("Error details copied to clipboard");
+        // Another process can hold the clipboard open; the failure is logged instead of escaping
+        // the command.
+        try
+        {
+            var details = FormatFullDetails();
+            System.Windows.Clipboard.SetText(details);
+            _logger.LogInformation("Error details copied to clipboard");
+        }
+        catch (Exception e)
+        {
+            _logger.LogError(e, "Failed to copy error details to clipboard");
+        }
     }
 
     private void ExecuteExportLog()
