@@ -51,14 +51,12 @@ public class Zaltetor_DTOs_BSA_FileStates_BSAFileConverter : JsonConverter<BSAFi
                 break;
         }
         }
-        var value = new Zaltetor.DTOs.BSA.FileStates.BSAFile()
+        return new Zaltetor.DTOs.BSA.FileStates.BSAFile()
         {
             FlipCompression = FlipCompression_temp,
             Index = Index_temp,
             Path = Path_temp,
         };
-
-        return value;
     }
 
     public override void Write(

@@ -67,7 +67,7 @@ public class Zaltetor_DTOs_Directives_PatchedFromArchiveConverter : JsonConverte
                 break;
         }
         }
-        var value = new Zaltetor.DTOs.Directives.PatchedFromArchive()
+        return new Zaltetor.DTOs.Directives.PatchedFromArchive()
         {
             ArchiveHashPath = ArchiveHashPath_temp,
             FromHash = FromHash_temp,
@@ -76,8 +76,6 @@ public class Zaltetor_DTOs_Directives_PatchedFromArchiveConverter : JsonConverte
             Size = Size_temp,
             To = To_temp,
         };
-
-        return value;
     }
 
     public override void Write(

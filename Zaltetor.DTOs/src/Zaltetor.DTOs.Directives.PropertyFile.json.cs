@@ -56,15 +56,13 @@ public class Zaltetor_DTOs_Directives_PropertyFileConverter : JsonConverter<Prop
                 break;
         }
         }
-        var value = new Zaltetor.DTOs.Directives.PropertyFile()
+        return new Zaltetor.DTOs.Directives.PropertyFile()
         {
             Hash = Hash_temp,
             Size = Size_temp,
             SourceDataID = SourceDataID_temp,
             To = To_temp,
         };
-
-        return value;
     }
 
     public override void Write(

@@ -59,15 +59,13 @@ public class Zaltetor_DTOs_Directives_RemappedInlineFileConverter : JsonConverte
                 break;
         }
         }
-        var value = new Zaltetor.DTOs.Directives.RemappedInlineFile()
+        return new Zaltetor.DTOs.Directives.RemappedInlineFile()
         {
             Hash = Hash_temp,
             Size = Size_temp,
             SourceDataID = SourceDataID_temp,
             To = To_temp,
         };
-
-        return value;
     }
 
     public override void Write(

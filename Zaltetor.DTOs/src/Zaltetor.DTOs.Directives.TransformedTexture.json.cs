@@ -63,7 +63,7 @@ public class Zaltetor_DTOs_Directives_TransformedTextureConverter : JsonConverte
                 break;
         }
         }
-        var value = new Zaltetor.DTOs.Directives.TransformedTexture()
+        return new Zaltetor.DTOs.Directives.TransformedTexture()
         {
             ArchiveHashPath = ArchiveHashPath_temp,
             Hash = Hash_temp,
@@ -71,8 +71,6 @@ public class Zaltetor_DTOs_Directives_TransformedTextureConverter : JsonConverte
             Size = Size_temp,
             To = To_temp,
         };
-
-        return value;
     }
 
     public override void Write(

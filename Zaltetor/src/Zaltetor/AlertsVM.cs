@@ -64,7 +64,7 @@ public class AlertsVM : ViewModel
 
         // Bind alerts sorted by severity
         _alerts.Connect()
-            .Sort(SortExpressionComparer<AlertItem>.Ascending(a => (int)a.Severity))
+            .Sort(SortExpressionComparer<AlertItem>.Ascending(a => a.Severity))
             .ObserveOn(RxApp.MainThreadScheduler)
             .Bind(Alerts)
             .Subscribe()
@@ -395,18 +395,15 @@ public class AlertsVM : ViewModel
                     if (_alerts.Items.Any(a => a.Id == remoteAlert.Id))
                         continue;
 
-                    // The loop variable is copied into a local so the delegate queued on the
-                    // scheduler captures a fixed reference.
-                    var alertToAdd = remoteAlert;
                     RxApp.MainThreadScheduler.Schedule(Unit.Default, (_, _) =>
                     {
                         try
                         {
-                            AddRemoteAlert(alertToAdd);
+                            AddRemoteAlert(remoteAlert);
                         }
                         catch (Exception scheduleEx)
                         {
-                            _logger.LogWarning("Failed to add remote alert '{AlertId}': {Error}", alertToAdd.Id, scheduleEx.Message);
+                            _logger.LogWarning("Failed to add remote alert '{AlertId}': {Error}", remoteAlert.Id, scheduleEx.Message);
                         }
                         return Disposable.Empty;
                     });
